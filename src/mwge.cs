@@ -1,0 +1,30 @@
+namespace MatlabRuntimeLibrary
+{
+    using SMath.Manager;
+    using SMath.Math.Numeric;
+    using System;
+    using System.Runtime.InteropServices;
+
+    /// <summary>
+    /// Two-argument comparison A &gt;= B.
+    /// </summary>
+    [Computable("mwge", new int[] { 2 })]
+    public class mwge : IComputable
+    {
+        public virtual TermInfo GetTermInfo(Term term, string lang)
+        {
+            ArgumentInfo[] args = new ArgumentInfo[2];
+            // Both sides are Separated so matrices can be compared.
+            args[0] = new ArgumentInfo(ArgumentSections.Separated);
+            args[1] = new ArgumentInfo(ArgumentSections.Separated);
+            return new TermInfo(term.Text, term.Type, "A >= B.", FunctionSections.None, true, args);
+        }
+
+        [return: MarshalAs(UnmanagedType.U1)]
+        public virtual bool TryEvaluateExpression(Entry value, SMath.Math.Store context, ref Entry result)
+        {
+            // Always false, so the comparison is not evaluated here.
+            return false;
+        }
+    }
+}

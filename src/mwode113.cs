@@ -1,0 +1,79 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using SMath.Manager;
+using SMath.Math.Symbolic;
+using SMath.Math;
+using SMath.Math.Numeric;
+
+namespace MatlabRuntimeLibrary
+{
+    [Computable("mwode113", 1, 3, 4, 5)]
+    public partial class mwode113 : IComputable
+    {
+        #region IComputable Members
+
+        /// <summary>
+        /// The list pairs a language tag with the text that follows it. The description for a tag
+        /// sits at the tag's index plus one.
+        /// </summary>
+        private static List<string> _description = new List<string>(  new string[] {"ENG", "solve non-stiff differential equations, variable order method." }); 
+
+        public TermInfo GetTermInfo(Term term, string lang)
+        {
+            // An unknown tag gives IndexOf -1, so idx becomes 0, and the check below sends it to
+            // the first description.
+            int idx = _description.IndexOf(lang) + 1;
+            if (idx == 0)
+                idx = 1;
+            string desc = _description[idx];
+            return OdeBase.GetTermInfo(term, lang, desc); 
+        }
+
+		public bool TryEvaluateExpression(Entry value, Store context, ref Entry result)
+        {
+            // Three or four arguments go to the shared solver form: ode, y(x), xmax and optional
+            // steps.
+            if (value.ArgsCount == 3 || value.ArgsCount == 4)
+            {
+                return OdeBase.Evaluate(value, context, ref result);
+            }
+            else if (value.ArgsCount == 5)
+            {
+                // The five-argument form (ics, xmin, xmax, steps, D(x,y)) is handled by this
+                // class's own Calculate.
+                return Calculate(value, context, ref result);
+            }
+            else if (value.ArgsCount == 1 && value.Items[0].ToTerm().Type == TermType.Text)
+            {
+                // Quotes and spaces are stripped and case is lowered, so " Help " and "?" both
+                // match.
+                string txt = TermsConverter.DecodeText(value.Items[0].ToTerm().Text).Trim('\"').Replace(" ", "").ToLower();
+                if (txt.Equals("?") || txt.Equals("help"))
+                {
+                    string[] messages = new string[4];
+                    messages[0] = value.Text + "(cmd)";
+                    messages[1] = value.Text + "(ode,y(x),xmax)";
+                    messages[2] = value.Text + "(ode,y(x),xmax,steps)";
+                    messages[3] = value.Text + "(ics,xmin,xmax,steps,D(x,y))";
+
+                    // The opening quote here and the closing one added below make the joined lines
+                    // a single text result.
+                    string msg = "\"" + string.Join(Environment.NewLine, messages);
+                    result = Entry.Create(new TDouble(msg + "\"").ToTerms());
+                    return true;
+                }
+                // Any other text argument is left unevaluated.
+                return false;
+            }
+            else
+                return false;
+        }
+
+        public bool NumericEvaluation(Term value, TNumber[] args, ref TNumber result)
+        {
+            return true;
+        }
+        #endregion
+    }
+}
