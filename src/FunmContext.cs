@@ -14,7 +14,7 @@ namespace MatlabRuntimeLibrary
         /// </summary>
         public static void Init(SMath.Manager.Entry func, SMath.Math.Store store)
         {
-            FunmContext.x = x;
+            FunmContext.x = func.Items[0].ToTerm();
             FunmContext.func = func;
             FunmContext.store = store;
         }

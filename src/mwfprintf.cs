@@ -27,7 +27,7 @@ namespace MatlabRuntimeLibrary
         [return: MarshalAs(UnmanagedType.U1)]
         public virtual bool NumericEvaluation(Term value, TNumber[] args, ref TNumber result)
         {
-            // Reports success without assigning result.
+            result = MatlabRuntimePlugin.Compute(value, args);
             return true;
         }
     }

@@ -41,7 +41,7 @@ namespace MatlabRuntimeLibrary
         [return: MarshalAs(UnmanagedType.U1)]
         public virtual bool NumericEvaluation(Term value, TNumber[] args, ref TNumber result)
         {
-            // Returns true without touching result.
+            result = MatlabRuntimePlugin.Compute(value, args);
             return true;
         }
     }

@@ -22,11 +22,35 @@ namespace MatlabRuntimeLibrary
             return new TermInfo(term.Text, term.Type, "(A,FUN) for a matrix argument A, evaluates the matrix version of the function FUN.", FunctionSections.None, true, args);
         }
 
+        /// <summary>
+        /// FUN is kept unevaluated with the worksheet; the host evaluates A, and the MATLAB runtime's
+        /// funm calls FUN back through the host with its name bound to each eigenvalue of A.
+        /// </summary>
+        [return: MarshalAs(UnmanagedType.U1)]
+        public virtual bool TryEvaluateExpression(Entry value, SMath.Math.Store context, ref Entry result)
+        {
+            FunmContext.Init(value.Items[1], context);
+            TNumber a = context.Evaluate(value.Items[0]);
+            if (a == null)
+                return false;
+            MatlabRuntime.MArray f = MatlabRuntime.Matlab.mwfunm(MatlabRuntimePlugin.ToArray(a), z =>
+            {
+                var scope = new SMath.Math.Store(FunmContext.store);
+                scope.Define(FunmContext.x.Text, Entry.Create(new TDouble(z).ToTerms()));
+                TNumber fz = scope.Evaluate(FunmContext.func);
+                if (fz == null)
+                    throw new Exception(FunmContext.func.Text + " does not evaluate to a number");
+                return MatlabRuntimePlugin.ToArray(fz)[0];
+            });
+            result = Entry.Create(MatlabRuntimePlugin.FromArray(f).ToTerms());
+            return true;
+        }
+
         [return: MarshalAs(UnmanagedType.U1)]
         public virtual bool NumericEvaluation(Term value, TNumber[] args, ref TNumber result)
         {
-            // Returns true without computing or assigning result.
-            return true;
+            // Everything is done in TryEvaluateExpression, where FUN is still unevaluated.
+            return false;
         }
     }
 }

@@ -69,7 +69,7 @@ namespace MatlabRuntimeLibrary
 
         public bool NumericEvaluation(Term value, TNumber[] args, ref TNumber result)
         {
-            return true;
+            return false;
         }
         #endregion
     }

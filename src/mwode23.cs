@@ -68,7 +68,7 @@ namespace MatlabRuntimeLibrary
 
         public bool NumericEvaluation(Term value, TNumber[] args, ref TNumber result)
         {
-            return true;
+            return false;
         }
         #endregion
     }

@@ -39,10 +39,9 @@ namespace MatlabRuntimeLibrary
 			return new TermInfo(term.Text, term.Type, description, FunctionSections.NONE, true, args.ToArray());
 		}
 
-		// This handler always reports success and leaves result null.
 		public bool NumericEvaluation(Term value, TNumber[] args, out TNumber result)
 		{
-			result = null;
+			result = MatlabRuntimePlugin.Compute(value, args);
 			return true;
 		}
 

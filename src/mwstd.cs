@@ -28,19 +28,16 @@ namespace MatlabRuntimeLibrary
 			{
 				case 3:
 				case 2:
-					// Only the three-argument case adds these entries before the shared ones
-					// below, so it yields five argument infos in total.
-					if (term.ChildCount == 3)
-					{
-						args.Add(new ArgumentInfo(ArgumentSections.ROW));
-						args.Add(new ArgumentInfo(ArgumentSections.NONE));
-						args.Add(new ArgumentInfo(ArgumentSections.NONE));
-					}
-
 					description = "(X,1) normalizes by N and produces the square root of the second moment of the sample about its mean.  STD(X,0) is the same as STD(X).";
 					// These two entries are added for both the two- and three-argument cases.
 					args.Add(new ArgumentInfo(ArgumentSections.ROW));
 					args.Add(new ArgumentInfo(ArgumentSections.NONE));
+
+					// Only the three-argument case adds the DIM entry after the shared ones.
+					if (term.ChildCount == 3)
+					{
+						args.Add(new ArgumentInfo(ArgumentSections.NONE));
+					}
 					break;
 
 				default:

@@ -42,6 +42,48 @@ namespace MatlabRuntimeLibrary
             OdeBase.store = store;
         }
 
+        /// <summary>
+        /// The five-argument form: evaluates ics, xmin, xmax and steps, keeps D(x,y) through Init,
+        /// and solves at steps+1 equal steps from xmin to xmax; the answer's rows are x and y's
+        /// components.
+        /// </summary>
+        public static bool Calculate(
+            Entry value,
+            SMath.Math.Store context,
+            ref Entry result,
+            Func<MatlabRuntime.OdeFunction, MatlabRuntime.MArray, MatlabRuntime.MArray, MatlabRuntime.MArray> solver
+        )
+        {
+            TNumber[] args = value.Items.Take(4).Select(context.Evaluate).ToArray();
+            if (args.Contains(null))
+                return false;
+
+            Init(args[0] is TMatrix, value.Items[4], ref context);
+            double xmin = MatlabRuntimePlugin.ToArray(args[1]).Scalar;
+            double xmax = MatlabRuntimePlugin.ToArray(args[2]).Scalar;
+            int steps = (int)MatlabRuntimePlugin.ToArray(args[3]).Scalar;
+            var x = MatlabRuntime.MArray.Column(Enumerable.Range(0, steps + 1).Select(i => new System.Numerics.Complex(xmin + (xmax - xmin) * i / steps, 0)).ToArray());
+
+            MatlabRuntime.MArray y = solver(Derivative, x, MatlabRuntimePlugin.ToArray(args[0]));
+            var answer = new MatlabRuntime.MArray(x.Rows, y.Cols + 1, (r, c) => c == 0 ? x[r] : y[r, c - 1]);
+            result = Entry.Create(MatlabRuntimePlugin.FromArray(answer).ToTerms());
+            return true;
+        }
+
+        /// <summary>
+        /// D(x,y) through the host, with the two names it is written with bound to x and y.
+        /// </summary>
+        static MatlabRuntime.MArray Derivative(double x, MatlabRuntime.MArray y)
+        {
+            var scope = new SMath.Math.Store(store);
+            scope.Define(system.Items[0].Text, Entry.Create(new TDouble(x).ToTerms()));
+            scope.Define(system.Items[1].Text, Entry.Create(MatlabRuntimePlugin.FromArray(isMatrix ? y : y[0]).ToTerms()));
+            TNumber d = scope.Evaluate(system);
+            if (d == null)
+                throw new Exception(system.Text + " does not evaluate to a number");
+            return MatlabRuntimePlugin.ToArray(d);
+        }
+
         public static TermInfo GetTermInfo(
             Term term,
             string lang,
