@@ -86,11 +86,15 @@ namespace MatlabRuntime
         public static MArray mwcsch(MArray[] a) => Map(a[0], Trig.Csch);
         public static MArray mwcoth(MArray[] a) => Map(a[0], Trig.Coth);
 
-        public static MArray mwasin(MArray[] a) => Map(a[0], Trig.Asin);
-        public static MArray mwacos(MArray[] a) => Map(a[0], Trig.Acos);
+        // Real where the argument is real and in [-1, 1], as in MATLAB.
+        private static Complex Asin(Complex z) => z.Imaginary == 0 && Math.Abs(z.Real) <= 1 ? Math.Asin(z.Real) : Trig.Asin(z);
+        private static Complex Acos(Complex z) => z.Imaginary == 0 && Math.Abs(z.Real) <= 1 ? Math.Acos(z.Real) : Trig.Acos(z);
+
+        public static MArray mwasin(MArray[] a) => Map(a[0], Asin);
+        public static MArray mwacos(MArray[] a) => Map(a[0], Acos);
         public static MArray mwatan(MArray[] a) => Map(a[0], Trig.Atan);
-        public static MArray mwasec(MArray[] a) => Map(a[0], z => Trig.Acos(1 / z));
-        public static MArray mwacsc(MArray[] a) => Map(a[0], z => Trig.Asin(1 / z));
+        public static MArray mwasec(MArray[] a) => Map(a[0], z => Acos(1 / z));
+        public static MArray mwacsc(MArray[] a) => Map(a[0], z => Asin(1 / z));
         public static MArray mwacot(MArray[] a) => Map(a[0], z => Trig.Atan(1 / z));
         public static MArray mwasinh(MArray[] a) => Map(a[0], Trig.Asinh);
         public static MArray mwacosh(MArray[] a) => Map(a[0], Trig.Acosh);

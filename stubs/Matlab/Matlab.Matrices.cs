@@ -202,10 +202,24 @@ namespace MatlabRuntime
         {
             var x = new Complex[n];
             Array.Copy(v, x, Math.Min(n, v.Length));
+            // MATLAB gives a real answer where the input is real (forward: the mean and Nyquist
+            // terms) or conjugate symmetric (inverse).
+            double scale = x.Max(z => Complex.Abs(z));
+            bool real = inverse
+                ? Enumerable.Range(0, n).All(k => Complex.Abs(x[k] - Complex.Conjugate(x[(n - k) % n])) <= 1e-14 * scale)
+                : x.All(z => z.Imaginary == 0);
             if (inverse)
                 Fourier.Inverse(x, FourierOptions.Matlab);
             else
                 Fourier.Forward(x, FourierOptions.Matlab);
+            if (real && inverse)
+                return x.Select(z => new Complex(z.Real, 0)).ToArray();
+            if (real && n > 0)
+            {
+                x[0] = x[0].Real;
+                if (n % 2 == 0)
+                    x[n / 2] = x[n / 2].Real;
+            }
             return x;
         }
 
