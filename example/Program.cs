@@ -179,19 +179,11 @@ namespace Example
                 return new Complex(0, re);
             int save = pos;
             char c = Peek();
-            if ((c == '+' || c == '-') && pos + 1 < text.Length)
+            if ((c == '+' || c == '-') && pos + 1 < text.Length && (char.IsDigit(text[pos + 1]) || text[pos + 1] == '.' || text[pos + 1] == 'i'))
             {
-                if (text[pos + 1] == 'i')
-                {
-                    pos += 2;
-                    return new Complex(re, c == '-' ? -1 : 1);
-                }
-                if (char.IsDigit(text[pos + 1]) || text[pos + 1] == '.')
-                {
-                    double im = ParseReal();
-                    if (Next('i'))
-                        return new Complex(re, im);
-                }
+                double im = ParseReal();
+                if (Next('i'))
+                    return new Complex(re, im);
             }
             pos = save;
             return re;
@@ -210,6 +202,9 @@ namespace Example
             int start = pos;
             if (text[pos] == '-' || text[pos] == '+')
                 pos++;
+            // A sign before i alone: -i is -1i.
+            if (pos < text.Length && text[pos] == 'i')
+                return text[start] == '-' ? -1 : 1;
             while (pos < text.Length && (char.IsDigit(text[pos]) || text[pos] == '.'))
                 pos++;
             if (pos < text.Length && (text[pos] == 'e' || text[pos] == 'E'))
