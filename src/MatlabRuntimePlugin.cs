@@ -87,6 +87,21 @@ namespace MatlabRuntimeLibrary
             return FromArray((MArray)answer);
         }
 
+        /// <summary>
+        /// A worksheet function called back through the host: the entry evaluated in a scope of the
+        /// worksheet where the names are bound to the values.
+        /// </summary>
+        public static MArray Evaluate(Store store, Entry entry, params (string name, MArray value)[] bindings)
+        {
+            var scope = new Store(store);
+            foreach (var (name, value) in bindings)
+                scope.Define(name, Entry.Create(FromArray(value).ToTerms()));
+            TNumber result = scope.Evaluate(entry);
+            if (result == null)
+                throw new Exception(entry.Text + " does not evaluate to a number");
+            return ToArray(result);
+        }
+
         private static object Invoke(MethodInfo method, object target, object[] args)
         {
             try

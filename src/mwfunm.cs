@@ -33,15 +33,8 @@ namespace MatlabRuntimeLibrary
             TNumber a = context.Evaluate(value.Items[0]);
             if (a == null)
                 return false;
-            MatlabRuntime.MArray f = MatlabRuntime.Matlab.mwfunm(MatlabRuntimePlugin.ToArray(a), z =>
-            {
-                var scope = new SMath.Math.Store(FunmContext.store);
-                scope.Define(FunmContext.x.Text, Entry.Create(new TDouble(z).ToTerms()));
-                TNumber fz = scope.Evaluate(FunmContext.func);
-                if (fz == null)
-                    throw new Exception(FunmContext.func.Text + " does not evaluate to a number");
-                return MatlabRuntimePlugin.ToArray(fz)[0];
-            });
+            MatlabRuntime.MArray f = MatlabRuntime.Matlab.mwfunm(MatlabRuntimePlugin.ToArray(a),
+                z => MatlabRuntimePlugin.Evaluate(FunmContext.store, FunmContext.func, (FunmContext.x.Text, z))[0]);
             result = Entry.Create(MatlabRuntimePlugin.FromArray(f).ToTerms());
             return true;
         }

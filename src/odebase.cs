@@ -75,13 +75,7 @@ namespace MatlabRuntimeLibrary
         /// </summary>
         static MatlabRuntime.MArray Derivative(double x, MatlabRuntime.MArray y)
         {
-            var scope = new SMath.Math.Store(store);
-            scope.Define(system.Items[0].Text, Entry.Create(new TDouble(x).ToTerms()));
-            scope.Define(system.Items[1].Text, Entry.Create(MatlabRuntimePlugin.FromArray(isMatrix ? y : y[0]).ToTerms()));
-            TNumber d = scope.Evaluate(system);
-            if (d == null)
-                throw new Exception(system.Text + " does not evaluate to a number");
-            return MatlabRuntimePlugin.ToArray(d);
+            return MatlabRuntimePlugin.Evaluate(store, system, (system.Items[0].Text, x), (system.Items[1].Text, isMatrix ? y : y[0]));
         }
 
         public static TermInfo GetTermInfo(
