@@ -20,7 +20,8 @@ namespace MatlabRuntime
             FileMode mode = perm.StartsWith("w") ? FileMode.Create : perm.StartsWith("a") ? FileMode.Append : FileMode.Open;
             try
             {
-                return new FileStream(Path.GetFullPath(file), mode, perm.StartsWith("r") && !perm.Contains("+") ? FileAccess.Read : FileAccess.Write);
+                FileAccess access = perm == "r" ? FileAccess.Read : mode == FileMode.Append ? FileAccess.Write : FileAccess.ReadWrite;
+                return new FileStream(Path.GetFullPath(file), mode, access);
             }
             catch (Exception e) when (e is IOException || e is UnauthorizedAccessException || e is ArgumentException || e is NotSupportedException)
             {
@@ -75,8 +76,9 @@ namespace MatlabRuntime
             int width = m.Groups[2].Value.Length > 0 ? int.Parse(m.Groups[2].Value) : 0;
             int? precision = m.Groups[3].Success ? int.Parse(m.Groups[3].Value) : (int?)null;
             string body;
-            // A whole-number conversion of a number that is not whole prints as %e, as MATLAB does.
-            if ("diuxXoOc".Contains(type) && value != Math.Floor(value))
+            // A whole-number or character conversion of a number that is not whole prints as %e,
+            // as MATLAB does; %s of a whole number is its character.
+            if ("diuxXoOcs".Contains(type) && value != Math.Floor(value))
                 type = "e";
             switch (type)
             {
@@ -84,8 +86,7 @@ namespace MatlabRuntime
                 case "x": body = Convert.ToString((long)value, 16); break;
                 case "X": body = Convert.ToString((long)value, 16).ToUpperInvariant(); break;
                 case "o": case "O": body = Convert.ToString((long)value, 8); break;
-                case "c": return Pad(((char)value).ToString(), width, flags);
-                case "s": body = Math.Abs(value).ToString("R", CultureInfo.InvariantCulture); break;
+                case "c": case "s": return Pad(((char)value).ToString(), width, flags);
                 case "f": body = Math.Abs(value).ToString("F" + (precision ?? 6), CultureInfo.InvariantCulture); break;
                 case "e": case "E": body = Exponential(Math.Abs(value), precision ?? 6, type == "E"); break;
                 default: body = General(Math.Abs(value), precision ?? 6, flags.Contains("#"), type == "G"); break;
