@@ -45,8 +45,6 @@ namespace SMath.Manager
 
         /// <summary>The number that this term stands for, where it is one.</summary>
         internal TNumber Value { get; }
-
-        public override string ToString() => Text;
     }
 
     /// <summary>An expression tree: a term and the entries of its arguments.</summary>
@@ -83,10 +81,7 @@ namespace SMath.Manager
     {
         public ArgumentInfo(ArgumentSections section, bool group = false)
         {
-            Section = section;
         }
-
-        public ArgumentSections Section { get; }
     }
 
     /// <summary>What the host lists for a function: its name, argument kinds and description.</summary>
@@ -95,13 +90,11 @@ namespace SMath.Manager
         public TermInfo(string text, TermType type, string description, FunctionSections section, bool enabled, params ArgumentInfo[] args)
         {
             Text = text;
-            Type = type;
             Description = description;
             Arguments = args;
         }
 
         public string Text { get; }
-        public TermType Type { get; }
         public string Description { get; }
         public ArgumentInfo[] Arguments { get; }
         public int ArgsCount => Arguments.Length;

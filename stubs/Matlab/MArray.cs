@@ -39,7 +39,6 @@ namespace MatlabRuntime
         public string Text { get; }
 
         public int Length => Data.Length;
-        public bool IsVector => Rows == 1 || Cols == 1;
         public Complex this[int i] => Data[i];
         public Complex this[int r, int c] => Data[r + c * Rows];
 

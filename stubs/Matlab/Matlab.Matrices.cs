@@ -125,14 +125,12 @@ namespace MatlabRuntime
             return FromMatrix(x);
         }
 
-        private static double Norm1(Matrix<Complex> m) => m.L1Norm();
-
         /// <summary>Scaling and squaring with a [6/6] Pade approximant.</summary>
         public static MArray mwexpm(MArray[] a) => FromMatrix(Expm(Square(a[0])));
 
         private static Matrix<Complex> Expm(Matrix<Complex> x)
         {
-            int s = Math.Max(0, (int)Math.Ceiling(Math.Log(Norm1(x) / 0.5, 2)));
+            int s = Math.Max(0, (int)Math.Ceiling(Math.Log(x.L1Norm() / 0.5, 2)));
             x = x / Math.Pow(2, s);
             Matrix<Complex> id = Matrix<Complex>.Build.DenseIdentity(x.RowCount), power = x;
             const int q = 6;
@@ -151,8 +149,11 @@ namespace MatlabRuntime
             return e;
         }
 
-        /// <summary>Denman-Beavers iteration, which also converges where X has no full set of eigenvectors.</summary>
-        public static MArray mwsqrtm(MArray[] a) => FromMatrix(Sqrtm(Square(a[0])));
+        /// <summary>
+        /// Through the eigenvalues; where X has no full set of eigenvectors, by Denman-Beavers
+        /// iteration, which converges there too.
+        /// </summary>
+        public static MArray mwsqrtm(MArray[] a) => ByEigenvalues(Square(a[0]), Complex.Sqrt, 1e8) ?? FromMatrix(Sqrtm(Square(a[0])));
 
         private static Matrix<Complex> Sqrtm(Matrix<Complex> x)
         {
@@ -161,7 +162,7 @@ namespace MatlabRuntime
             {
                 Matrix<Complex> next = (y + z.Inverse()) / 2;
                 z = (z + y.Inverse()) / 2;
-                bool done = Norm1(next - y) <= 1e-15 * Norm1(next);
+                bool done = (next - y).L1Norm() <= 1e-15 * next.L1Norm();
                 y = next;
                 if (done)
                     break;
@@ -169,16 +170,22 @@ namespace MatlabRuntime
             return y;
         }
 
-        /// <summary>Inverse scaling and squaring: square roots until X is near I, then the series of log.</summary>
+        /// <summary>
+        /// Through the eigenvalues; where X has no full set of eigenvectors, by inverse scaling and
+        /// squaring: square roots until X is near I, then the series of log.
+        /// </summary>
         public static MArray mwlogm(MArray[] a)
         {
+            MArray byEigenvalues = ByEigenvalues(Square(a[0]), Complex.Log, 1e8);
+            if (byEigenvalues != null)
+                return byEigenvalues;
             Matrix<Complex> x = Square(a[0]), id = Matrix<Complex>.Build.DenseIdentity(x.RowCount);
             int k = 0;
-            for (; Norm1(x - id) > 0.25 && k < 60; k++)
+            for (; (x - id).L1Norm() > 0.25 && k < 60; k++)
                 x = Sqrtm(x);
             // log X = 2 (Y + Y^3/3 + Y^5/5 + ...), Y = (X - I)(X + I)^-1
             Matrix<Complex> y = (x - id) * (x + id).Inverse(), y2 = y * y, term = y, sum = y;
-            for (int j = 3; j < 200 && Norm1(term) > 1e-18; j += 2)
+            for (int j = 3; j < 200 && term.L1Norm() > 1e-18; j += 2)
             {
                 term = term * y2;
                 sum += term / j;
@@ -187,13 +194,21 @@ namespace MatlabRuntime
         }
 
         /// <summary>FUN(A) through the eigen decomposition of A: FUN is called on each eigenvalue.</summary>
-        public static MArray mwfunm(MArray a, Func<Complex, Complex> fun)
+        public static MArray mwfunm(MArray a, Func<Complex, Complex> fun) => ByEigenvalues(Square(a), fun, double.PositiveInfinity);
+
+        /// <summary>
+        /// V f(D) V^-1, real where X is real and the answer is; null where the eigenvectors' condition
+        /// number passes the limit, as where X has no full set of them.
+        /// </summary>
+        private static MArray ByEigenvalues(Matrix<Complex> x, Func<Complex, Complex> f, double limit)
         {
-            var evd = Square(a).Evd();
-            var d = Matrix<Complex>.Build.DenseDiagonal(a.Rows, a.Rows, i => fun(evd.EigenValues[i]));
-            MArray f = FromMatrix(evd.EigenVectors * d * evd.EigenVectors.Inverse());
-            bool real = a.Data.All(z => z.Imaginary == 0) && f.Data.All(z => Math.Abs(z.Imaginary) <= 1e-12 * (1 + Complex.Abs(z)));
-            return real ? Map(f, z => z.Real) : f;
+            var evd = x.Evd();
+            if (evd.EigenVectors.ConditionNumber().Real > limit)
+                return null;
+            var d = Matrix<Complex>.Build.DenseDiagonal(x.RowCount, x.RowCount, i => f(evd.EigenValues[i]));
+            MArray fx = FromMatrix(evd.EigenVectors * d * evd.EigenVectors.Inverse());
+            bool real = x.Enumerate().All(z => z.Imaginary == 0) && fx.Data.All(z => Math.Abs(z.Imaginary) <= 1e-12 * (1 + Complex.Abs(z)));
+            return real ? Map(fx, z => z.Real) : fx;
         }
 
         // ---- signals ----
