@@ -7,7 +7,6 @@ namespace MatlabRuntimeLibrary
     using System;
     using System.Collections.Generic;
     using System.Linq;
-    using System.Numerics;
     using System.Reflection;
     using System.Runtime.ExceptionServices;
 

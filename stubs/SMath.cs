@@ -128,7 +128,6 @@ namespace SMath.Math
     {
         public Store(params IPluginEvaluation[] plugins)
         {
-            this.plugins = plugins;
             foreach (IPluginEvaluation plugin in plugins)
                 foreach (TermInfo info in plugin.TermsHandled)
                     handled[(info.Text, info.ArgsCount)] = plugin;
@@ -137,12 +136,10 @@ namespace SMath.Math
         public Store(Store parent)
         {
             this.parent = parent;
-            plugins = parent.plugins;
             handled = parent.handled;
         }
 
         private readonly Store parent;
-        private readonly IPluginEvaluation[] plugins;
         private readonly Dictionary<(string, int), IPluginEvaluation> handled = new Dictionary<(string, int), IPluginEvaluation>();
         private readonly Dictionary<(string, int), (string[] names, Entry body)> definitions = new Dictionary<(string, int), (string[], Entry)>();
 
