@@ -140,6 +140,10 @@ namespace MatlabRuntime
 
         private static readonly Regex Input = new Regex(@"\G(?:(\s+)|%(\*?)(\d*)[a-z]*([difeEgGxouc%])|(.))", RegexOptions.Singleline);
 
+        // What each conversion reads, anchored where the last one stopped.
+        private static readonly Regex Whole = new Regex(@"\G[-+]?\d+"), Hex = new Regex(@"\G[0-9a-fA-F]+"), Octal = new Regex(@"\G[0-7]+"),
+            Character = new Regex(@"\G.", RegexOptions.Singleline), Real = new Regex(@"\G[-+]?(?:(?:\d+\.?\d*|\.\d+)(?:[eE][-+]?\d+)?|[iI]nf|NaN)");
+
         private static List<double> Scan(string text, string format, int max)
         {
             var values = new List<double>();
@@ -163,10 +167,9 @@ namespace MatlabRuntime
                         string type = part.Groups[4].Value;
                         if (type != "c")
                             pos = SkipSpace(text, pos);
-                        string pattern = type == "c" ? "." : "dui".Contains(type) ? @"[-+]?\d+" : type == "x" ? "[0-9a-fA-F]+" : type == "o" ? "[0-7]+"
-                            : @"[-+]?(?:(?:\d+\.?\d*|\.\d+)(?:[eE][-+]?\d+)?|[iI]nf|NaN)";
+                        Regex field = type == "c" ? Character : "dui".Contains(type) ? Whole : type == "x" ? Hex : type == "o" ? Octal : Real;
                         int width = part.Groups[3].Value.Length > 0 ? int.Parse(part.Groups[3].Value) : text.Length;
-                        Match m = new Regex(@"\G" + pattern, RegexOptions.Singleline).Match(text.Substring(0, Math.Min(text.Length, pos + width)), pos);
+                        Match m = field.Match(text, pos, Math.Min(text.Length - pos, width));
                         if (!m.Success)
                             return values;
                         pos += m.Length;
