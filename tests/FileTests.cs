@@ -31,6 +31,7 @@ namespace Tests
         {
             w.Check("mwfprintf(\"out.txt\", \"w\", \"%d: %5.2f\\n\", [1, 2; 3.5, 4.25])", "18");
             w.Check("mwfscanf(\"out.txt\", \"r\", \"%d: %f\", [2, 2])", "[1, 2; 3.5, 4.25]");
+            w.Check("mwfscanf(\"out.txt\", \"r\", \"%1d%c %*f\")", "[1; 58; 2; 58]");
             w.Check("mwfprintf(\"out.txt\", \"a\", \"%g\\n\", 3.14159265358979)", "8");
             Assert.EndsWith("2:  4.25\n3.14159\n", File.ReadAllText("out.txt"));
         }

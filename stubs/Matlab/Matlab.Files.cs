@@ -138,7 +138,7 @@ namespace MatlabRuntime
             return new MArray(rows, cols, (r, c) => r + c * rows < values.Count ? values[r + c * rows] : 0);
         }
 
-        private static readonly Regex Input = new Regex(@"\G(?:(\s+)|%(\*?)(\d*)[a-z]*([difeEgGxouc%])|(.))", RegexOptions.Singleline);
+        private static readonly Regex Input = new Regex(@"\G(?:(\s+)|%(\*?)(\d*)[lh]*([difeEgGxouc%])|(.))", RegexOptions.Singleline);
 
         // What each conversion reads, anchored where the last one stopped.
         private static readonly Regex Whole = new Regex(@"\G[-+]?\d+"), Hex = new Regex(@"\G[0-9a-fA-F]+"), Octal = new Regex(@"\G[0-7]+"),
