@@ -20,7 +20,7 @@ namespace std
         public unsafe static void MarshalCopy(basic_string* destination, basic_string* source)
         {
             if (destination != null)
-                Module1.hc(destination, source);
+                NativeModule.CopyString(destination, source);
         }
     }
 }

@@ -9,7 +9,7 @@ namespace msclr.interop
     {
         private unsafe sbyte* _ptr;
 
-        private unsafe void FreePointer() { Module1.lo(_ptr); }
+        private unsafe void FreePointer() { NativeModule.FreeBuffer(_ptr); }
 
         [System.Runtime.ExceptionServices.HandleProcessCorruptedStateExceptions]
         protected virtual unsafe void Dispose([System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)] bool disposing)
@@ -17,7 +17,7 @@ namespace msclr.interop
             // Both branches release the same pointer through the same helper.
             if (disposing)
             {
-                Module1.lo(_ptr);
+                NativeModule.FreeBuffer(_ptr);
             }
             else
             {
@@ -222,7 +222,7 @@ public struct mwArray
     [System.Runtime.CompilerServices.SpecialName]
     public static unsafe void Destroy(mwArray* array)
     {
-        Module1.gj(array);
+        NativeModule.DestroyArray(array);
     }
 }
 
