@@ -22,12 +22,9 @@ namespace MatlabRuntimeLibrary
             ArgumentInfo[] array;
             text = "(X,Z,W) computes the incomplete beta function for corresponding elements of X, Z, and W.  The elements of X must be in the closed interval [0,1]. The arguments X, Z and W must all be the same size (or any of them can be scalar).";
             array = new ArgumentInfo[3];
-            ArgumentInfo argumentInfo = new(ArgumentSections.ComplexNumber);
-            array[0] = argumentInfo;
-            ArgumentInfo argumentInfo2 = new ArgumentInfo(ArgumentSections.Matrix);
-            array[1] = argumentInfo2;
-            ArgumentInfo argumentInfo3 = new ArgumentInfo(ArgumentSections.Matrix);
-            array[2] = argumentInfo3;
+            array[0] = new(ArgumentSections.ComplexNumber);
+            array[1] = new ArgumentInfo(ArgumentSections.Matrix);
+            array[2] = new ArgumentInfo(ArgumentSections.Matrix);
             // The same TermInfo shape repeats in every class: the term's own text and type, the
             // help string, FunctionSections.Unknown, and the argument kinds in call order.
             return new TermInfo(term.Text, term.Type, text, FunctionSections.Unknown, true, array);
@@ -57,10 +54,8 @@ namespace MatlabRuntimeLibrary
             ArgumentInfo[] array;
             text = "(Z,W) computes the natural logarithm of the beta function for corresponding elements of Z and W. The arrays Z and W must be the same size (or either can be scalar). BETALN is defined as: BETALN = LOG(BETA(Z,W)) and is obtained without computing BETA(Z,W). Since the beta function can range over very large or very small values, its logarithm is sometimes more useful";
             array = new ArgumentInfo[2];
-            ArgumentInfo argumentInfo = new ArgumentInfo(ArgumentSections.Matrix);
-            array[0] = argumentInfo;
-            ArgumentInfo argumentInfo2 = new ArgumentInfo(ArgumentSections.Matrix);
-            array[1] = argumentInfo2;
+            array[0] = new ArgumentInfo(ArgumentSections.Matrix);
+            array[1] = new ArgumentInfo(ArgumentSections.Matrix);
             return new TermInfo(term.Text, term.Type, text, FunctionSections.Unknown, true, array);
         }
 
@@ -85,8 +80,7 @@ namespace MatlabRuntimeLibrary
             ArgumentInfo[] array;
             text = "convert binary string to decimal integer.";
             array = new ArgumentInfo[1];
-            ArgumentInfo argumentInfo = new(ArgumentSections.String);
-            array[0] = argumentInfo;
+            array[0] = new(ArgumentSections.String);
             return new TermInfo(term.Text, term.Type, text, FunctionSections.Unknown, true, array);
         }
 
@@ -111,10 +105,8 @@ namespace MatlabRuntimeLibrary
             ArgumentInfo[] array;
             text = "(A,B) returns the bit-wise AND of the two arguments A and B. Both A and B must contain non-negative integers between 0 and BITMAX.";
             array = new ArgumentInfo[2];
-            ArgumentInfo argumentInfo = new ArgumentInfo(ArgumentSections.Matrix);
-            array[0] = argumentInfo;
-            ArgumentInfo argumentInfo2 = new ArgumentInfo(ArgumentSections.Matrix);
-            array[1] = argumentInfo2;
+            array[0] = new ArgumentInfo(ArgumentSections.Matrix);
+            array[1] = new ArgumentInfo(ArgumentSections.Matrix);
             return new TermInfo(term.Text, term.Type, text, FunctionSections.Unknown, true, array);
         }
 
@@ -138,10 +130,8 @@ namespace MatlabRuntimeLibrary
             ArgumentInfo[] array;
             text = "(A,N) returns the bit-wise complement of A as an N-bit non-negative integer.";
             array = new ArgumentInfo[2];
-            ArgumentInfo argumentInfo = new ArgumentInfo(ArgumentSections.Matrix);
-            array[0] = argumentInfo;
-            ArgumentInfo argumentInfo2 = new ArgumentInfo(ArgumentSections.Matrix);
-            array[1] = argumentInfo2;
+            array[0] = new ArgumentInfo(ArgumentSections.Matrix);
+            array[1] = new ArgumentInfo(ArgumentSections.Matrix);
             return new TermInfo(term.Text, term.Type, text, FunctionSections.Unknown, true, array);
         }
 
@@ -165,10 +155,8 @@ namespace MatlabRuntimeLibrary
             ArgumentInfo[] array;
             text = "(A,BIT) returns the value of the bit at position BIT in A.  A must contain non-negative integers and BIT must be a number between 1 and the number of bits in a floating point integer (52 for IEEE machines).";
             array = new ArgumentInfo[2];
-            ArgumentInfo argumentInfo = new ArgumentInfo(ArgumentSections.Matrix);
-            array[0] = argumentInfo;
-            ArgumentInfo argumentInfo2 = new ArgumentInfo(ArgumentSections.Matrix);
-            array[1] = argumentInfo2;
+            array[0] = new ArgumentInfo(ArgumentSections.Matrix);
+            array[1] = new ArgumentInfo(ArgumentSections.Matrix);
             return new TermInfo(term.Text, term.Type, text, FunctionSections.Unknown, true, array);
         }
 
@@ -189,10 +177,8 @@ namespace MatlabRuntimeLibrary
             ArgumentInfo[] array;
             text = "(A,B) returns the bit-wise OR of the two arguments A and B. Both A and B must contain non-negative integers between 0 and BITMAX.";
             array = new ArgumentInfo[2];
-            ArgumentInfo argumentInfo = new ArgumentInfo(ArgumentSections.Matrix);
-            array[0] = argumentInfo;
-            ArgumentInfo argumentInfo2 = new ArgumentInfo(ArgumentSections.Matrix);
-            array[1] = argumentInfo2;
+            array[0] = new ArgumentInfo(ArgumentSections.Matrix);
+            array[1] = new ArgumentInfo(ArgumentSections.Matrix);
             return new TermInfo(term.Text, term.Type, text, FunctionSections.Unknown, true, array);
         }
 
@@ -213,10 +199,8 @@ namespace MatlabRuntimeLibrary
             ArgumentInfo[] array;
             text = "(A,B) returns the bit-wise exclusive OR of the two arguments A and B. Both A and B must contain non-negative integers between 0 and BITMAX.";
             array = new ArgumentInfo[2];
-            ArgumentInfo argumentInfo = new ArgumentInfo(ArgumentSections.Matrix);
-            array[0] = argumentInfo;
-            ArgumentInfo argumentInfo2 = new ArgumentInfo(ArgumentSections.Matrix);
-            array[1] = argumentInfo2;
+            array[0] = new ArgumentInfo(ArgumentSections.Matrix);
+            array[1] = new ArgumentInfo(ArgumentSections.Matrix);
             return new TermInfo(term.Text, term.Type, text, FunctionSections.Unknown, true, array);
         }
 
@@ -279,12 +263,9 @@ namespace MatlabRuntimeLibrary
             ArgumentInfo[] array;
             text = "(X,Y,Z) transforms corresponding elements of data stored in Cartesian coordinates X,Y,Z to spherical coordinates (azimuth TH, elevation PHI, and radius R).  The arrays X,Y, and Z must be the same size (or any of them can be scalar). TH and PHI are returned in radians. TH is the counterclockwise angle in the xy plane measured from the positive x axis.  PHI is the elevation angle from the xy plane";
             array = new ArgumentInfo[3];
-            ArgumentInfo argumentInfo = new(ArgumentSections.Matrix);
-            array[0] = argumentInfo;
-            ArgumentInfo argumentInfo2 = new(ArgumentSections.Matrix);
-            array[1] = argumentInfo2;
-            ArgumentInfo argumentInfo3 = new(ArgumentSections.Matrix);
-            array[2] = argumentInfo3;
+            array[0] = new(ArgumentSections.Matrix);
+            array[1] = new(ArgumentSections.Matrix);
+            array[2] = new(ArgumentSections.Matrix);
             return new TermInfo(term.Text, term.Type, text, FunctionSections.Unknown, true, array);
         }
 
@@ -308,8 +289,7 @@ namespace MatlabRuntimeLibrary
             ArgumentInfo[] array;
             text = "(X) rounds the elements of X to the nearest integers towards infinity.";
             array = new ArgumentInfo[1];
-            ArgumentInfo argumentInfo = new(ArgumentSections.Matrix);
-            array[0] = argumentInfo;
+            array[0] = new(ArgumentSections.Matrix);
             return new TermInfo(term.Text, term.Type, text, FunctionSections.Unknown, true, array);
         }
 
@@ -333,8 +313,7 @@ namespace MatlabRuntimeLibrary
             ArgumentInfo[] array;
             text = "(X) uses only the diagonal and upper triangle of X. The lower triangular is assumed to be the (complex conjugate) transpose of the upper.  If X is positive definite, then R = CHOL(X) produces an upper triangular R so that R'*R = X. If X is not positive definite, an error message is printed.";
             array = new ArgumentInfo[1];
-            ArgumentInfo argumentInfo = new(ArgumentSections.Matrix);
-            array[0] = argumentInfo;
+            array[0] = new(ArgumentSections.Matrix);
             return new TermInfo(term.Text, term.Type, text, FunctionSections.Unknown, true, array);
         }
 
@@ -355,8 +334,7 @@ namespace MatlabRuntimeLibrary
             ArgumentInfo[] array;
             text = "(X) is the complex conjugate of X. For a complex X, CONJ(X) = REAL(X) - i*IMAG(X).";
             array = new ArgumentInfo[1];
-            ArgumentInfo argumentInfo = new(ArgumentSections.Matrix);
-            array[0] = argumentInfo;
+            array[0] = new(ArgumentSections.Matrix);
             return new TermInfo(term.Text, term.Type, text, FunctionSections.Unknown, true, array);
         }
 
@@ -381,10 +359,8 @@ namespace MatlabRuntimeLibrary
             ArgumentInfo[] array;
             text = "(A, B) convolves vectors A and B.  The resulting vector is length LENGTH(A)+LENGTH(B)-1. If A and B are vectors of polynomial coefficients, convolving them is equivalent to multiplying the two polynomials.";
             array = new ArgumentInfo[2];
-            ArgumentInfo argumentInfo = new ArgumentInfo(ArgumentSections.ColumnVector);
-            array[0] = argumentInfo;
-            ArgumentInfo argumentInfo2 = new ArgumentInfo(ArgumentSections.ColumnVector);
-            array[1] = argumentInfo2;
+            array[0] = new ArgumentInfo(ArgumentSections.ColumnVector);
+            array[1] = new ArgumentInfo(ArgumentSections.ColumnVector);
             return new TermInfo(term.Text, term.Type, text, FunctionSections.Unknown, true, array);
         }
 
@@ -408,10 +384,8 @@ namespace MatlabRuntimeLibrary
             ArgumentInfo[] array;
             text = "(A, B) performs the 2-D convolution of matrices A and B.   If [ma,na] = size(A) and [mb,nb] = size(B), then size(C) = [ma+mb-1,na+nb-1].";
             array = new ArgumentInfo[2];
-            ArgumentInfo argumentInfo = new ArgumentInfo(ArgumentSections.Matrix);
-            array[0] = argumentInfo;
-            ArgumentInfo argumentInfo2 = new ArgumentInfo(ArgumentSections.Matrix);
-            array[1] = argumentInfo2;
+            array[0] = new ArgumentInfo(ArgumentSections.Matrix);
+            array[1] = new ArgumentInfo(ArgumentSections.Matrix);
             return new TermInfo(term.Text, term.Type, text, FunctionSections.Unknown, true, array);
         }
 
@@ -468,8 +442,7 @@ namespace MatlabRuntimeLibrary
             ArgumentInfo[] array;
             text = "cosine.";
             array = new ArgumentInfo[1];
-            ArgumentInfo argumentInfo = new(ArgumentSections.Matrix);
-            array[0] = argumentInfo;
+            array[0] = new(ArgumentSections.Matrix);
             return new TermInfo(term.Text, term.Type, text, FunctionSections.Unknown, true, array);
         }
 
@@ -490,8 +463,7 @@ namespace MatlabRuntimeLibrary
             ArgumentInfo[] array;
             text = "hyperbolic cosine.";
             array = new ArgumentInfo[1];
-            ArgumentInfo argumentInfo = new(ArgumentSections.Matrix);
-            array[0] = argumentInfo;
+            array[0] = new(ArgumentSections.Matrix);
             return new TermInfo(term.Text, term.Type, text, FunctionSections.Unknown, true, array);
         }
 
@@ -512,8 +484,7 @@ namespace MatlabRuntimeLibrary
             ArgumentInfo[] array;
             text = "cotangent.";
             array = new ArgumentInfo[1];
-            ArgumentInfo argumentInfo = new(ArgumentSections.Matrix);
-            array[0] = argumentInfo;
+            array[0] = new(ArgumentSections.Matrix);
             return new TermInfo(term.Text, term.Type, text, FunctionSections.Unknown, true, array);
         }
 
@@ -534,8 +505,7 @@ namespace MatlabRuntimeLibrary
             ArgumentInfo[] array;
             text = "hyperbolic cotangent.";
             array = new ArgumentInfo[1];
-            ArgumentInfo argumentInfo = new(ArgumentSections.Matrix);
-            array[0] = argumentInfo;
+            array[0] = new(ArgumentSections.Matrix);
             return new TermInfo(term.Text, term.Type, text, FunctionSections.Unknown, true, array);
         }
 
@@ -591,8 +561,7 @@ namespace MatlabRuntimeLibrary
             ArgumentInfo[] array;
             text = "cosecant.";
             array = new ArgumentInfo[1];
-            ArgumentInfo argumentInfo = new(ArgumentSections.Matrix);
-            array[0] = argumentInfo;
+            array[0] = new(ArgumentSections.Matrix);
             return new TermInfo(term.Text, term.Type, text, FunctionSections.Unknown, true, array);
         }
 
@@ -613,8 +582,7 @@ namespace MatlabRuntimeLibrary
             ArgumentInfo[] array;
             text = "hyperbolic cosecant.";
             array = new ArgumentInfo[1];
-            ArgumentInfo argumentInfo = new(ArgumentSections.Matrix);
-            array[0] = argumentInfo;
+            array[0] = new(ArgumentSections.Matrix);
             return new TermInfo(term.Text, term.Type, text, FunctionSections.Unknown, true, array);
         }
 
@@ -639,10 +607,8 @@ namespace MatlabRuntimeLibrary
             ArgumentInfo[] array;
             text = "(U, V) deconvolves a vector v out of a vector u using long division, and returns the quotient q and remainder r such that u = conv(v,q)+r. If u and v are vectors of polynomial coefficients, then deconvolving them is equivalent to dividing the polynomial represented by u by the polynomial represented by v.";
             array = new ArgumentInfo[2];
-            ArgumentInfo argumentInfo = new ArgumentInfo(ArgumentSections.ColumnVector);
-            array[0] = argumentInfo;
-            ArgumentInfo argumentInfo2 = new ArgumentInfo(ArgumentSections.ColumnVector);
-            array[1] = argumentInfo2;
+            array[0] = new ArgumentInfo(ArgumentSections.ColumnVector);
+            array[1] = new ArgumentInfo(ArgumentSections.ColumnVector);
             return new TermInfo(term.Text, term.Type, text, FunctionSections.Unknown, true, array);
         }
 
@@ -666,8 +632,7 @@ namespace MatlabRuntimeLibrary
             ArgumentInfo[] array;
             text = "(X) is the determinant of the square matrix X.";
             array = new ArgumentInfo[1];
-            ArgumentInfo argumentInfo = new(ArgumentSections.Matrix);
-            array[0] = argumentInfo;
+            array[0] = new(ArgumentSections.Matrix);
             return new TermInfo(term.Text, term.Type, text, FunctionSections.Unknown, true, array);
         }
 
@@ -691,10 +656,8 @@ namespace MatlabRuntimeLibrary
             ArgumentInfo[] array;
             text = "A == B.";
             array = new ArgumentInfo[2];
-            ArgumentInfo argumentInfo = new ArgumentInfo(ArgumentSections.Matrix);
-            array[0] = argumentInfo;
-            ArgumentInfo argumentInfo2 = new ArgumentInfo(ArgumentSections.Matrix);
-            array[1] = argumentInfo2;
+            array[0] = new ArgumentInfo(ArgumentSections.Matrix);
+            array[1] = new ArgumentInfo(ArgumentSections.Matrix);
             return new TermInfo(term.Text, term.Type, text, FunctionSections.Unknown, true, array);
         }
 

@@ -41,12 +41,10 @@ namespace msclr.interop
         {
             // Allocates unmanaged memory holding a copy of the string; the caller's pointer stays
             // valid only until this node frees it.
-            nint a = System.Runtime.InteropServices.Marshal.StringToHGlobalUni(_from_object);
-            _ip = a;
+            _ip = System.Runtime.InteropServices.Marshal.StringToHGlobalUni(_from_object);
             // Hands the caller a raw pointer into memory this node owns, so it must not be used
             // after Dispose.
-            void* vtmp = ((System.IntPtr)_ip).ToPointer();
-            *_to_object = (char*)vtmp;
+            *_to_object = (char*)_ip;
         }
 
         private void FreeHandle()
@@ -198,8 +196,7 @@ namespace MatlabRuntimeLibrary
             // index 8 is past the end.
             string description = _description[index];
             var argumentInfo = new SMath.Manager.ArgumentInfo[1];
-            var argument = new SMath.Manager.ArgumentInfo(SMath.Manager.ArgumentSections.ValueNotZero);
-            argumentInfo[0] = argument;
+            argumentInfo[0] = new SMath.Manager.ArgumentInfo(SMath.Manager.ArgumentSections.ValueNotZero);
             // The fifth argument is passed as true for every function in this file.
             return new SMath.Manager.TermInfo(term.Text, term.Type, description, SMath.Manager.FunctionSections.None, true, argumentInfo);
         }
@@ -256,8 +253,7 @@ namespace MatlabRuntimeLibrary
             // static constructor is never consulted here.
             string description = "inverse cosine.";
             var argumentInfo = new SMath.Manager.ArgumentInfo[1];
-            var argument = new SMath.Manager.ArgumentInfo(SMath.Manager.ArgumentSections.ValueNotZero);
-            argumentInfo[0] = argument;
+            argumentInfo[0] = new SMath.Manager.ArgumentInfo(SMath.Manager.ArgumentSections.ValueNotZero);
             return new SMath.Manager.TermInfo(term.Text, term.Type, description, SMath.Manager.FunctionSections.None, true, argumentInfo);
         }
         [return: System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)]
@@ -274,8 +270,7 @@ namespace MatlabRuntimeLibrary
         {
             string description = "inverse hyperbolic cosine.";
             var argumentInfo = new SMath.Manager.ArgumentInfo[1];
-            var argument = new SMath.Manager.ArgumentInfo(SMath.Manager.ArgumentSections.ValueNotZero);
-            argumentInfo[0] = argument;
+            argumentInfo[0] = new SMath.Manager.ArgumentInfo(SMath.Manager.ArgumentSections.ValueNotZero);
             return new SMath.Manager.TermInfo(term.Text, term.Type, description, SMath.Manager.FunctionSections.None, true, argumentInfo);
         }
         [return: System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)]
@@ -292,8 +287,7 @@ namespace MatlabRuntimeLibrary
         {
             string description = "inverse cotangent.";
             var argumentInfo = new SMath.Manager.ArgumentInfo[1];
-            var argument = new SMath.Manager.ArgumentInfo(SMath.Manager.ArgumentSections.ValueNotZero);
-            argumentInfo[0] = argument;
+            argumentInfo[0] = new SMath.Manager.ArgumentInfo(SMath.Manager.ArgumentSections.ValueNotZero);
             return new SMath.Manager.TermInfo(term.Text, term.Type, description, SMath.Manager.FunctionSections.None, true, argumentInfo);
         }
         [return: System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)]
@@ -310,8 +304,7 @@ namespace MatlabRuntimeLibrary
         {
             string description = "inverse hyperbolic cotangent.";
             var argumentInfo = new SMath.Manager.ArgumentInfo[1];
-            var argument = new SMath.Manager.ArgumentInfo(SMath.Manager.ArgumentSections.ValueNotZero);
-            argumentInfo[0] = argument;
+            argumentInfo[0] = new SMath.Manager.ArgumentInfo(SMath.Manager.ArgumentSections.ValueNotZero);
             return new SMath.Manager.TermInfo(term.Text, term.Type, description, SMath.Manager.FunctionSections.None, true, argumentInfo);
         }
         [return: System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)]
@@ -328,8 +321,7 @@ namespace MatlabRuntimeLibrary
         {
             string description = "inverse cosecant.";
             var argumentInfo = new SMath.Manager.ArgumentInfo[1];
-            var argument = new SMath.Manager.ArgumentInfo(SMath.Manager.ArgumentSections.ValueNotZero);
-            argumentInfo[0] = argument;
+            argumentInfo[0] = new SMath.Manager.ArgumentInfo(SMath.Manager.ArgumentSections.ValueNotZero);
             return new SMath.Manager.TermInfo(term.Text, term.Type, description, SMath.Manager.FunctionSections.None, true, argumentInfo);
         }
         [return: System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)]
@@ -346,8 +338,7 @@ namespace MatlabRuntimeLibrary
         {
             string description = "inverse hyperbolic cosecant.";
             var argumentInfo = new SMath.Manager.ArgumentInfo[1];
-            var argument = new SMath.Manager.ArgumentInfo(SMath.Manager.ArgumentSections.ValueNotZero);
-            argumentInfo[0] = argument;
+            argumentInfo[0] = new SMath.Manager.ArgumentInfo(SMath.Manager.ArgumentSections.ValueNotZero);
             return new SMath.Manager.TermInfo(term.Text, term.Type, description, SMath.Manager.FunctionSections.None, true, argumentInfo);
         }
         [return: System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)]
@@ -395,10 +386,8 @@ namespace MatlabRuntimeLibrary
         {
             string description = "A & B is a matrix whose elements are 1's where both A and B have non-zero elements, and 0's where either has a zero element. A and B must have the same dimensions unless one is a scalar.";
             var argumentInfo = new SMath.Manager.ArgumentInfo[2];
-            var argumentA = new SMath.Manager.ArgumentInfo(SMath.Manager.ArgumentSections.ValueNotZero);
-            SMath.Manager.ArgumentInfo argumentB = new SMath.Manager.ArgumentInfo(SMath.Manager.ArgumentSections.ValueNotZero);
-            argumentInfo[0] = argumentA;
-            argumentInfo[1] = argumentB;
+            argumentInfo[0] = new SMath.Manager.ArgumentInfo(SMath.Manager.ArgumentSections.ValueNotZero);
+            argumentInfo[1] = new SMath.Manager.ArgumentInfo(SMath.Manager.ArgumentSections.ValueNotZero);
             return new SMath.Manager.TermInfo(term.Text, term.Type, description, SMath.Manager.FunctionSections.None, true, argumentInfo);
         }
         [return: System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)]
@@ -415,8 +404,7 @@ namespace MatlabRuntimeLibrary
         {
             string description = "phase angle.";
             var argumentInfo = new SMath.Manager.ArgumentInfo[1];
-            var argument = new SMath.Manager.ArgumentInfo(SMath.Manager.ArgumentSections.ValueNotZero);
-            argumentInfo[0] = argument;
+            argumentInfo[0] = new SMath.Manager.ArgumentInfo(SMath.Manager.ArgumentSections.ValueNotZero);
             return new SMath.Manager.TermInfo(term.Text, term.Type, description, SMath.Manager.FunctionSections.None, true, argumentInfo);
         }
         [return: System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)]
@@ -462,8 +450,7 @@ namespace MatlabRuntimeLibrary
         {
             string description = "inverse secant.";
             var argumentInfo = new SMath.Manager.ArgumentInfo[1];
-            var argument = new SMath.Manager.ArgumentInfo(SMath.Manager.ArgumentSections.ValueNotZero);
-            argumentInfo[0] = argument;
+            argumentInfo[0] = new SMath.Manager.ArgumentInfo(SMath.Manager.ArgumentSections.ValueNotZero);
             return new SMath.Manager.TermInfo(term.Text, term.Type, description, SMath.Manager.FunctionSections.None, true, argumentInfo);
         }
         [return: System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)]
@@ -480,8 +467,7 @@ namespace MatlabRuntimeLibrary
         {
             string description = "inverse hyperbolic secant.";
             var argumentInfo = new SMath.Manager.ArgumentInfo[1];
-            var argument = new SMath.Manager.ArgumentInfo(SMath.Manager.ArgumentSections.ValueNotZero);
-            argumentInfo[0] = argument;
+            argumentInfo[0] = new SMath.Manager.ArgumentInfo(SMath.Manager.ArgumentSections.ValueNotZero);
             return new SMath.Manager.TermInfo(term.Text, term.Type, description, SMath.Manager.FunctionSections.None, true, argumentInfo);
         }
         [return: System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)]
@@ -498,8 +484,7 @@ namespace MatlabRuntimeLibrary
         {
             string description = "inverse sine.";
             var argumentInfo = new SMath.Manager.ArgumentInfo[1];
-            var argument = new SMath.Manager.ArgumentInfo(SMath.Manager.ArgumentSections.ValueNotZero);
-            argumentInfo[0] = argument;
+            argumentInfo[0] = new SMath.Manager.ArgumentInfo(SMath.Manager.ArgumentSections.ValueNotZero);
             return new SMath.Manager.TermInfo(term.Text, term.Type, description, SMath.Manager.FunctionSections.None, true, argumentInfo);
         }
         [return: System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)]
@@ -516,8 +501,7 @@ namespace MatlabRuntimeLibrary
         {
             string description = "inverse hyperbolic sine.";
             var argumentInfo = new SMath.Manager.ArgumentInfo[1];
-            var argument = new SMath.Manager.ArgumentInfo(SMath.Manager.ArgumentSections.ValueNotZero);
-            argumentInfo[0] = argument;
+            argumentInfo[0] = new SMath.Manager.ArgumentInfo(SMath.Manager.ArgumentSections.ValueNotZero);
             return new SMath.Manager.TermInfo(term.Text, term.Type, description, SMath.Manager.FunctionSections.None, true, argumentInfo);
         }
         [return: System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)]
@@ -534,8 +518,7 @@ namespace MatlabRuntimeLibrary
         {
             string description = "inverse tangent.";
             var argumentInfo = new SMath.Manager.ArgumentInfo[1];
-            var argument = new SMath.Manager.ArgumentInfo(SMath.Manager.ArgumentSections.ValueNotZero);
-            argumentInfo[0] = argument;
+            argumentInfo[0] = new SMath.Manager.ArgumentInfo(SMath.Manager.ArgumentSections.ValueNotZero);
             return new SMath.Manager.TermInfo(term.Text, term.Type, description, SMath.Manager.FunctionSections.None, true, argumentInfo);
         }
         [return: System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)]
@@ -554,10 +537,8 @@ namespace MatlabRuntimeLibrary
             // misalign the help text.
             string description = "( Y, X ) four-quadrant inverse tangent.";
             var argumentInfo = new SMath.Manager.ArgumentInfo[2];
-            var argumentA = new SMath.Manager.ArgumentInfo(SMath.Manager.ArgumentSections.ValueNotZero);
-            SMath.Manager.ArgumentInfo argumentB = new SMath.Manager.ArgumentInfo(SMath.Manager.ArgumentSections.ValueNotZero);
-            argumentInfo[0] = argumentA;
-            argumentInfo[1] = argumentB;
+            argumentInfo[0] = new SMath.Manager.ArgumentInfo(SMath.Manager.ArgumentSections.ValueNotZero);
+            argumentInfo[1] = new SMath.Manager.ArgumentInfo(SMath.Manager.ArgumentSections.ValueNotZero);
             return new SMath.Manager.TermInfo(term.Text, term.Type, description, SMath.Manager.FunctionSections.None, true, argumentInfo);
         }
         [return: System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)]
@@ -574,8 +555,7 @@ namespace MatlabRuntimeLibrary
         {
             string description = "inverse hyperbolic tangent.";
             var argumentInfo = new SMath.Manager.ArgumentInfo[1];
-            var argument = new SMath.Manager.ArgumentInfo(SMath.Manager.ArgumentSections.ValueNotZero);
-            argumentInfo[0] = argument;
+            argumentInfo[0] = new SMath.Manager.ArgumentInfo(SMath.Manager.ArgumentSections.ValueNotZero);
             return new SMath.Manager.TermInfo(term.Text, term.Type, description, SMath.Manager.FunctionSections.None, true, argumentInfo);
         }
         [return: System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)]
@@ -592,8 +572,7 @@ namespace MatlabRuntimeLibrary
         {
             string description = "diagonal scaling to improve eigenvalue accuracy.";
             var argumentInfo = new SMath.Manager.ArgumentInfo[1];
-            var argument = new SMath.Manager.ArgumentInfo(SMath.Manager.ArgumentSections.ValueNotZero);
-            argumentInfo[0] = argument;
+            argumentInfo[0] = new SMath.Manager.ArgumentInfo(SMath.Manager.ArgumentSections.ValueNotZero);
             return new SMath.Manager.TermInfo(term.Text, term.Type, description, SMath.Manager.FunctionSections.None, true, argumentInfo);
         }
         [return: System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)]
@@ -612,12 +591,9 @@ namespace MatlabRuntimeLibrary
             // the order in the help text.
             string description = "(NU,K,Z), for K = 1 or 2, computes the Hankel function H1_nu(Z) or H2_nu(Z) for each element of the complex array Z.";
             var argumentInfo = new SMath.Manager.ArgumentInfo[3];
-            var argumentA = new SMath.Manager.ArgumentInfo(SMath.Manager.ArgumentSections.Scaler);
-            var argumentB = new SMath.Manager.ArgumentInfo(SMath.Manager.ArgumentSections.Scaler);
-            SMath.Manager.ArgumentInfo argumentC = new SMath.Manager.ArgumentInfo(SMath.Manager.ArgumentSections.ValueNotZero);
-            argumentInfo[0] = argumentA;
-            argumentInfo[1] = argumentB;
-            argumentInfo[2] = argumentC;
+            argumentInfo[0] = new SMath.Manager.ArgumentInfo(SMath.Manager.ArgumentSections.Scaler);
+            argumentInfo[1] = new SMath.Manager.ArgumentInfo(SMath.Manager.ArgumentSections.Scaler);
+            argumentInfo[2] = new SMath.Manager.ArgumentInfo(SMath.Manager.ArgumentSections.ValueNotZero);
             return new SMath.Manager.TermInfo(term.Text, term.Type, description, SMath.Manager.FunctionSections.None, true, argumentInfo);
         }
         [return: System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)]
@@ -636,10 +612,8 @@ namespace MatlabRuntimeLibrary
             // the general kind.
             string description = "(NU,Z) is the modified Bessel function of the first kind, I_nu(Z).  The order NU need not be an integer, but must be real. The argument Z can be complex.  The result is real where Z is positive";
             var argumentInfo = new SMath.Manager.ArgumentInfo[2];
-            var argumentA = new SMath.Manager.ArgumentInfo(SMath.Manager.ArgumentSections.Scaler);
-            SMath.Manager.ArgumentInfo argumentB = new SMath.Manager.ArgumentInfo(SMath.Manager.ArgumentSections.ValueNotZero);
-            argumentInfo[0] = argumentA;
-            argumentInfo[1] = argumentB;
+            argumentInfo[0] = new SMath.Manager.ArgumentInfo(SMath.Manager.ArgumentSections.Scaler);
+            argumentInfo[1] = new SMath.Manager.ArgumentInfo(SMath.Manager.ArgumentSections.ValueNotZero);
             return new SMath.Manager.TermInfo(term.Text, term.Type, description, SMath.Manager.FunctionSections.None, true, argumentInfo);
         }
         [return: System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)]
@@ -657,10 +631,8 @@ namespace MatlabRuntimeLibrary
             // Argument order is NU first, then Z, matching the help text.
             string description = "(NU,Z) is the Bessel function of the first kind, J_nu(Z). The order NU need not be an integer, but must be real. The argument Z can be complex.  The result is real where Z is positive.";
             var argumentInfo = new SMath.Manager.ArgumentInfo[2];
-            var argumentA = new SMath.Manager.ArgumentInfo(SMath.Manager.ArgumentSections.Scaler);
-            SMath.Manager.ArgumentInfo argumentB = new SMath.Manager.ArgumentInfo(SMath.Manager.ArgumentSections.ValueNotZero);
-            argumentInfo[0] = argumentA;
-            argumentInfo[1] = argumentB;
+            argumentInfo[0] = new SMath.Manager.ArgumentInfo(SMath.Manager.ArgumentSections.Scaler);
+            argumentInfo[1] = new SMath.Manager.ArgumentInfo(SMath.Manager.ArgumentSections.ValueNotZero);
             return new SMath.Manager.TermInfo(term.Text, term.Type, description, SMath.Manager.FunctionSections.None, true, argumentInfo);
         }
         [return: System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)]
@@ -678,10 +650,8 @@ namespace MatlabRuntimeLibrary
             // Argument order is NU first, then Z, matching the help text.
             string description = "(NU,Z) is the modified Bessel function of the second kind, K_nu(Z).  The order NU need not be an integer, but must be real. The argument Z can be complex.  The result is real where Z is positive.";
             var argumentInfo = new SMath.Manager.ArgumentInfo[2];
-            var argumentA = new SMath.Manager.ArgumentInfo(SMath.Manager.ArgumentSections.Scaler);
-            SMath.Manager.ArgumentInfo argumentB = new SMath.Manager.ArgumentInfo(SMath.Manager.ArgumentSections.ValueNotZero);
-            argumentInfo[0] = argumentA;
-            argumentInfo[1] = argumentB;
+            argumentInfo[0] = new SMath.Manager.ArgumentInfo(SMath.Manager.ArgumentSections.Scaler);
+            argumentInfo[1] = new SMath.Manager.ArgumentInfo(SMath.Manager.ArgumentSections.ValueNotZero);
             return new SMath.Manager.TermInfo(term.Text, term.Type, description, SMath.Manager.FunctionSections.None, true, argumentInfo);
         }
         [return: System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)]
@@ -699,10 +669,8 @@ namespace MatlabRuntimeLibrary
             // Argument order is NU first, then Z, matching the help text.
             string description = "(NU,Z) is the Bessel function of the second kind, Y_nu(Z). The order NU need not be an integer, but must be real. The argument Z can be complex.  The result is real where Z is positive";
             var argumentInfo = new SMath.Manager.ArgumentInfo[2];
-            var argumentA = new SMath.Manager.ArgumentInfo(SMath.Manager.ArgumentSections.Scaler);
-            SMath.Manager.ArgumentInfo argumentB = new SMath.Manager.ArgumentInfo(SMath.Manager.ArgumentSections.ValueNotZero);
-            argumentInfo[0] = argumentA;
-            argumentInfo[1] = argumentB;
+            argumentInfo[0] = new SMath.Manager.ArgumentInfo(SMath.Manager.ArgumentSections.Scaler);
+            argumentInfo[1] = new SMath.Manager.ArgumentInfo(SMath.Manager.ArgumentSections.ValueNotZero);
             return new SMath.Manager.TermInfo(term.Text, term.Type, description, SMath.Manager.FunctionSections.None, true, argumentInfo);
         }
         [return: System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)]
@@ -719,10 +687,8 @@ namespace MatlabRuntimeLibrary
         {
             string description = "(Z,W) computes the beta function for corresponding elements of Z and W.  The beta function is defined as beta(z,w) = integral from 0 to 1 of t.^(z-1) .* (1-t).^(w-1) dt. The arrays Z and W must be the same size (or either can be scalar).";
             var argumentInfo = new SMath.Manager.ArgumentInfo[2];
-            var argumentA = new SMath.Manager.ArgumentInfo(SMath.Manager.ArgumentSections.ValueNotZero);
-            SMath.Manager.ArgumentInfo argumentB = new SMath.Manager.ArgumentInfo(SMath.Manager.ArgumentSections.ValueNotZero);
-            argumentInfo[0] = argumentA;
-            argumentInfo[1] = argumentB;
+            argumentInfo[0] = new SMath.Manager.ArgumentInfo(SMath.Manager.ArgumentSections.ValueNotZero);
+            argumentInfo[1] = new SMath.Manager.ArgumentInfo(SMath.Manager.ArgumentSections.ValueNotZero);
             return new SMath.Manager.TermInfo(term.Text, term.Type, description, SMath.Manager.FunctionSections.None, true, argumentInfo);
         }
         [return: System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)]
