@@ -18,10 +18,8 @@ namespace MatlabRuntimeLibrary
         // scalar X is described even though the help text allows X as an array.
         public virtual TermInfo GetTermInfo(Term term, string? lang)
         {
-            string text;
-            ArgumentInfo[] array;
-            text = "(X,Z,W) computes the incomplete beta function for corresponding elements of X, Z, and W.  The elements of X must be in the closed interval [0,1]. The arguments X, Z and W must all be the same size (or any of them can be scalar).";
-            array = new ArgumentInfo[3];
+            string text = "(X,Z,W) computes the incomplete beta function for corresponding elements of X, Z, and W.  The elements of X must be in the closed interval [0,1]. The arguments X, Z and W must all be the same size (or any of them can be scalar).";
+            ArgumentInfo[] array = new ArgumentInfo[3];
             array[0] = new(ArgumentSections.ComplexNumber);
             array[1] = new ArgumentInfo(ArgumentSections.Matrix);
             array[2] = new ArgumentInfo(ArgumentSections.Matrix);
@@ -50,10 +48,8 @@ namespace MatlabRuntimeLibrary
     {
         public virtual TermInfo GetTermInfo(Term term, string? lang)
         {
-            string text;
-            ArgumentInfo[] array;
-            text = "(Z,W) computes the natural logarithm of the beta function for corresponding elements of Z and W. The arrays Z and W must be the same size (or either can be scalar). BETALN is defined as: BETALN = LOG(BETA(Z,W)) and is obtained without computing BETA(Z,W). Since the beta function can range over very large or very small values, its logarithm is sometimes more useful";
-            array = new ArgumentInfo[2];
+            string text = "(Z,W) computes the natural logarithm of the beta function for corresponding elements of Z and W. The arrays Z and W must be the same size (or either can be scalar). BETALN is defined as: BETALN = LOG(BETA(Z,W)) and is obtained without computing BETA(Z,W). Since the beta function can range over very large or very small values, its logarithm is sometimes more useful";
+            ArgumentInfo[] array = new ArgumentInfo[2];
             array[0] = new ArgumentInfo(ArgumentSections.Matrix);
             array[1] = new ArgumentInfo(ArgumentSections.Matrix);
             return new TermInfo(term.Text, term.Type, text, FunctionSections.Unknown, true, array);
@@ -76,10 +72,8 @@ namespace MatlabRuntimeLibrary
     {
         public virtual TermInfo GetTermInfo(Term term, string? lang)
         {
-            string text;
-            ArgumentInfo[] array;
-            text = "convert binary string to decimal integer.";
-            array = new ArgumentInfo[1];
+            string text = "convert binary string to decimal integer.";
+            ArgumentInfo[] array = new ArgumentInfo[1];
             array[0] = new(ArgumentSections.String);
             return new TermInfo(term.Text, term.Type, text, FunctionSections.Unknown, true, array);
         }
@@ -101,10 +95,8 @@ namespace MatlabRuntimeLibrary
     {
         public virtual TermInfo GetTermInfo(Term term, string? lang)
         {
-            string text;
-            ArgumentInfo[] array;
-            text = "(A,B) returns the bit-wise AND of the two arguments A and B. Both A and B must contain non-negative integers between 0 and BITMAX.";
-            array = new ArgumentInfo[2];
+            string text = "(A,B) returns the bit-wise AND of the two arguments A and B. Both A and B must contain non-negative integers between 0 and BITMAX.";
+            ArgumentInfo[] array = new ArgumentInfo[2];
             array[0] = new ArgumentInfo(ArgumentSections.Matrix);
             array[1] = new ArgumentInfo(ArgumentSections.Matrix);
             return new TermInfo(term.Text, term.Type, text, FunctionSections.Unknown, true, array);
@@ -126,10 +118,8 @@ namespace MatlabRuntimeLibrary
     {
         public virtual TermInfo GetTermInfo(Term term, string? lang)
         {
-            string text;
-            ArgumentInfo[] array;
-            text = "(A,N) returns the bit-wise complement of A as an N-bit non-negative integer.";
-            array = new ArgumentInfo[2];
+            string text = "(A,N) returns the bit-wise complement of A as an N-bit non-negative integer.";
+            ArgumentInfo[] array = new ArgumentInfo[2];
             array[0] = new ArgumentInfo(ArgumentSections.Matrix);
             array[1] = new ArgumentInfo(ArgumentSections.Matrix);
             return new TermInfo(term.Text, term.Type, text, FunctionSections.Unknown, true, array);
@@ -151,10 +141,8 @@ namespace MatlabRuntimeLibrary
     {
         public virtual TermInfo GetTermInfo(Term term, string? lang)
         {
-            string text;
-            ArgumentInfo[] array;
-            text = "(A,BIT) returns the value of the bit at position BIT in A.  A must contain non-negative integers and BIT must be a number between 1 and the number of bits in a floating point integer (52 for IEEE machines).";
-            array = new ArgumentInfo[2];
+            string text = "(A,BIT) returns the value of the bit at position BIT in A.  A must contain non-negative integers and BIT must be a number between 1 and the number of bits in a floating point integer (52 for IEEE machines).";
+            ArgumentInfo[] array = new ArgumentInfo[2];
             array[0] = new ArgumentInfo(ArgumentSections.Matrix);
             array[1] = new ArgumentInfo(ArgumentSections.Matrix);
             return new TermInfo(term.Text, term.Type, text, FunctionSections.Unknown, true, array);
@@ -173,10 +161,8 @@ namespace MatlabRuntimeLibrary
     {
         public virtual TermInfo GetTermInfo(Term term, string? lang)
         {
-            string text;
-            ArgumentInfo[] array;
-            text = "(A,B) returns the bit-wise OR of the two arguments A and B. Both A and B must contain non-negative integers between 0 and BITMAX.";
-            array = new ArgumentInfo[2];
+            string text = "(A,B) returns the bit-wise OR of the two arguments A and B. Both A and B must contain non-negative integers between 0 and BITMAX.";
+            ArgumentInfo[] array = new ArgumentInfo[2];
             array[0] = new ArgumentInfo(ArgumentSections.Matrix);
             array[1] = new ArgumentInfo(ArgumentSections.Matrix);
             return new TermInfo(term.Text, term.Type, text, FunctionSections.Unknown, true, array);
@@ -195,10 +181,8 @@ namespace MatlabRuntimeLibrary
     {
         public virtual TermInfo GetTermInfo(Term term, string? lang)
         {
-            string text;
-            ArgumentInfo[] array;
-            text = "(A,B) returns the bit-wise exclusive OR of the two arguments A and B. Both A and B must contain non-negative integers between 0 and BITMAX.";
-            array = new ArgumentInfo[2];
+            string text = "(A,B) returns the bit-wise exclusive OR of the two arguments A and B. Both A and B must contain non-negative integers between 0 and BITMAX.";
+            ArgumentInfo[] array = new ArgumentInfo[2];
             array[0] = new ArgumentInfo(ArgumentSections.Matrix);
             array[1] = new ArgumentInfo(ArgumentSections.Matrix);
             return new TermInfo(term.Text, term.Type, text, FunctionSections.Unknown, true, array);
@@ -259,10 +243,8 @@ namespace MatlabRuntimeLibrary
     {
         public virtual TermInfo GetTermInfo(Term term, string? lang)
         {
-            string text;
-            ArgumentInfo[] array;
-            text = "(X,Y,Z) transforms corresponding elements of data stored in Cartesian coordinates X,Y,Z to spherical coordinates (azimuth TH, elevation PHI, and radius R).  The arrays X,Y, and Z must be the same size (or any of them can be scalar). TH and PHI are returned in radians. TH is the counterclockwise angle in the xy plane measured from the positive x axis.  PHI is the elevation angle from the xy plane";
-            array = new ArgumentInfo[3];
+            string text = "(X,Y,Z) transforms corresponding elements of data stored in Cartesian coordinates X,Y,Z to spherical coordinates (azimuth TH, elevation PHI, and radius R).  The arrays X,Y, and Z must be the same size (or any of them can be scalar). TH and PHI are returned in radians. TH is the counterclockwise angle in the xy plane measured from the positive x axis.  PHI is the elevation angle from the xy plane";
+            ArgumentInfo[] array = new ArgumentInfo[3];
             array[0] = new(ArgumentSections.Matrix);
             array[1] = new(ArgumentSections.Matrix);
             array[2] = new(ArgumentSections.Matrix);
@@ -285,10 +267,8 @@ namespace MatlabRuntimeLibrary
     {
         public virtual TermInfo GetTermInfo(Term term, string? lang)
         {
-            string text;
-            ArgumentInfo[] array;
-            text = "(X) rounds the elements of X to the nearest integers towards infinity.";
-            array = new ArgumentInfo[1];
+            string text = "(X) rounds the elements of X to the nearest integers towards infinity.";
+            ArgumentInfo[] array = new ArgumentInfo[1];
             array[0] = new(ArgumentSections.Matrix);
             return new TermInfo(term.Text, term.Type, text, FunctionSections.Unknown, true, array);
         }
@@ -309,10 +289,8 @@ namespace MatlabRuntimeLibrary
     {
         public virtual TermInfo GetTermInfo(Term term, string? lang)
         {
-            string text;
-            ArgumentInfo[] array;
-            text = "(X) uses only the diagonal and upper triangle of X. The lower triangular is assumed to be the (complex conjugate) transpose of the upper.  If X is positive definite, then R = CHOL(X) produces an upper triangular R so that R'*R = X. If X is not positive definite, an error message is printed.";
-            array = new ArgumentInfo[1];
+            string text = "(X) uses only the diagonal and upper triangle of X. The lower triangular is assumed to be the (complex conjugate) transpose of the upper.  If X is positive definite, then R = CHOL(X) produces an upper triangular R so that R'*R = X. If X is not positive definite, an error message is printed.";
+            ArgumentInfo[] array = new ArgumentInfo[1];
             array[0] = new(ArgumentSections.Matrix);
             return new TermInfo(term.Text, term.Type, text, FunctionSections.Unknown, true, array);
         }
@@ -330,10 +308,8 @@ namespace MatlabRuntimeLibrary
     {
         public virtual TermInfo GetTermInfo(Term term, string? lang)
         {
-            string text;
-            ArgumentInfo[] array;
-            text = "(X) is the complex conjugate of X. For a complex X, CONJ(X) = REAL(X) - i*IMAG(X).";
-            array = new ArgumentInfo[1];
+            string text = "(X) is the complex conjugate of X. For a complex X, CONJ(X) = REAL(X) - i*IMAG(X).";
+            ArgumentInfo[] array = new ArgumentInfo[1];
             array[0] = new(ArgumentSections.Matrix);
             return new TermInfo(term.Text, term.Type, text, FunctionSections.Unknown, true, array);
         }
@@ -355,10 +331,8 @@ namespace MatlabRuntimeLibrary
     {
         public virtual TermInfo GetTermInfo(Term term, string? lang)
         {
-            string text;
-            ArgumentInfo[] array;
-            text = "(A, B) convolves vectors A and B.  The resulting vector is length LENGTH(A)+LENGTH(B)-1. If A and B are vectors of polynomial coefficients, convolving them is equivalent to multiplying the two polynomials.";
-            array = new ArgumentInfo[2];
+            string text = "(A, B) convolves vectors A and B.  The resulting vector is length LENGTH(A)+LENGTH(B)-1. If A and B are vectors of polynomial coefficients, convolving them is equivalent to multiplying the two polynomials.";
+            ArgumentInfo[] array = new ArgumentInfo[2];
             array[0] = new ArgumentInfo(ArgumentSections.ColumnVector);
             array[1] = new ArgumentInfo(ArgumentSections.ColumnVector);
             return new TermInfo(term.Text, term.Type, text, FunctionSections.Unknown, true, array);
@@ -380,10 +354,8 @@ namespace MatlabRuntimeLibrary
     {
         public virtual TermInfo GetTermInfo(Term term, string? lang)
         {
-            string text;
-            ArgumentInfo[] array;
-            text = "(A, B) performs the 2-D convolution of matrices A and B.   If [ma,na] = size(A) and [mb,nb] = size(B), then size(C) = [ma+mb-1,na+nb-1].";
-            array = new ArgumentInfo[2];
+            string text = "(A, B) performs the 2-D convolution of matrices A and B.   If [ma,na] = size(A) and [mb,nb] = size(B), then size(C) = [ma+mb-1,na+nb-1].";
+            ArgumentInfo[] array = new ArgumentInfo[2];
             array[0] = new ArgumentInfo(ArgumentSections.Matrix);
             array[1] = new ArgumentInfo(ArgumentSections.Matrix);
             return new TermInfo(term.Text, term.Type, text, FunctionSections.Unknown, true, array);
@@ -438,10 +410,8 @@ namespace MatlabRuntimeLibrary
     {
         public virtual TermInfo GetTermInfo(Term term, string? lang)
         {
-            string text;
-            ArgumentInfo[] array;
-            text = "cosine.";
-            array = new ArgumentInfo[1];
+            string text = "cosine.";
+            ArgumentInfo[] array = new ArgumentInfo[1];
             array[0] = new(ArgumentSections.Matrix);
             return new TermInfo(term.Text, term.Type, text, FunctionSections.Unknown, true, array);
         }
@@ -459,10 +429,8 @@ namespace MatlabRuntimeLibrary
     {
         public virtual TermInfo GetTermInfo(Term term, string? lang)
         {
-            string text;
-            ArgumentInfo[] array;
-            text = "hyperbolic cosine.";
-            array = new ArgumentInfo[1];
+            string text = "hyperbolic cosine.";
+            ArgumentInfo[] array = new ArgumentInfo[1];
             array[0] = new(ArgumentSections.Matrix);
             return new TermInfo(term.Text, term.Type, text, FunctionSections.Unknown, true, array);
         }
@@ -480,10 +448,8 @@ namespace MatlabRuntimeLibrary
     {
         public virtual TermInfo GetTermInfo(Term term, string? lang)
         {
-            string text;
-            ArgumentInfo[] array;
-            text = "cotangent.";
-            array = new ArgumentInfo[1];
+            string text = "cotangent.";
+            ArgumentInfo[] array = new ArgumentInfo[1];
             array[0] = new(ArgumentSections.Matrix);
             return new TermInfo(term.Text, term.Type, text, FunctionSections.Unknown, true, array);
         }
@@ -501,10 +467,8 @@ namespace MatlabRuntimeLibrary
     {
         public virtual TermInfo GetTermInfo(Term term, string? lang)
         {
-            string text;
-            ArgumentInfo[] array;
-            text = "hyperbolic cotangent.";
-            array = new ArgumentInfo[1];
+            string text = "hyperbolic cotangent.";
+            ArgumentInfo[] array = new ArgumentInfo[1];
             array[0] = new(ArgumentSections.Matrix);
             return new TermInfo(term.Text, term.Type, text, FunctionSections.Unknown, true, array);
         }
@@ -557,10 +521,8 @@ namespace MatlabRuntimeLibrary
     {
         public virtual TermInfo GetTermInfo(Term term, string? lang)
         {
-            string text;
-            ArgumentInfo[] array;
-            text = "cosecant.";
-            array = new ArgumentInfo[1];
+            string text = "cosecant.";
+            ArgumentInfo[] array = new ArgumentInfo[1];
             array[0] = new(ArgumentSections.Matrix);
             return new TermInfo(term.Text, term.Type, text, FunctionSections.Unknown, true, array);
         }
@@ -578,10 +540,8 @@ namespace MatlabRuntimeLibrary
     {
         public virtual TermInfo GetTermInfo(Term term, string? lang)
         {
-            string text;
-            ArgumentInfo[] array;
-            text = "hyperbolic cosecant.";
-            array = new ArgumentInfo[1];
+            string text = "hyperbolic cosecant.";
+            ArgumentInfo[] array = new ArgumentInfo[1];
             array[0] = new(ArgumentSections.Matrix);
             return new TermInfo(term.Text, term.Type, text, FunctionSections.Unknown, true, array);
         }
@@ -603,10 +563,8 @@ namespace MatlabRuntimeLibrary
     {
         public virtual TermInfo GetTermInfo(Term term, string? lang)
         {
-            string text;
-            ArgumentInfo[] array;
-            text = "(U, V) deconvolves a vector v out of a vector u using long division, and returns the quotient q and remainder r such that u = conv(v,q)+r. If u and v are vectors of polynomial coefficients, then deconvolving them is equivalent to dividing the polynomial represented by u by the polynomial represented by v.";
-            array = new ArgumentInfo[2];
+            string text = "(U, V) deconvolves a vector v out of a vector u using long division, and returns the quotient q and remainder r such that u = conv(v,q)+r. If u and v are vectors of polynomial coefficients, then deconvolving them is equivalent to dividing the polynomial represented by u by the polynomial represented by v.";
+            ArgumentInfo[] array = new ArgumentInfo[2];
             array[0] = new ArgumentInfo(ArgumentSections.ColumnVector);
             array[1] = new ArgumentInfo(ArgumentSections.ColumnVector);
             return new TermInfo(term.Text, term.Type, text, FunctionSections.Unknown, true, array);
@@ -628,10 +586,8 @@ namespace MatlabRuntimeLibrary
     {
         public virtual TermInfo GetTermInfo(Term term, string? lang)
         {
-            string text;
-            ArgumentInfo[] array;
-            text = "(X) is the determinant of the square matrix X.";
-            array = new ArgumentInfo[1];
+            string text = "(X) is the determinant of the square matrix X.";
+            ArgumentInfo[] array = new ArgumentInfo[1];
             array[0] = new(ArgumentSections.Matrix);
             return new TermInfo(term.Text, term.Type, text, FunctionSections.Unknown, true, array);
         }
@@ -652,10 +608,8 @@ namespace MatlabRuntimeLibrary
     {
         public virtual TermInfo GetTermInfo(Term term, string? lang)
         {
-            string text;
-            ArgumentInfo[] array;
-            text = "A == B.";
-            array = new ArgumentInfo[2];
+            string text = "A == B.";
+            ArgumentInfo[] array = new ArgumentInfo[2];
             array[0] = new ArgumentInfo(ArgumentSections.Matrix);
             array[1] = new ArgumentInfo(ArgumentSections.Matrix);
             return new TermInfo(term.Text, term.Type, text, FunctionSections.Unknown, true, array);
