@@ -84,10 +84,7 @@ namespace MatlabRuntimeLibrary
             string info
         )
         {
-            ArgumentInfo[] args;
-
             List<ArgumentInfo> list = new List<ArgumentInfo>();
-            ArgumentInfo[] argData;
 
 
             // Layout depends on how many arguments exceed three: 3, 4, 5 or 6 arguments map to
@@ -97,47 +94,43 @@ namespace MatlabRuntimeLibrary
                 // Three arguments: the ode and y(x) are Group slots, the bound xmax is a scalar.
                 case 0:
                     info = "(ode,y(x),xmax) " + info;
-                    argData = new ArgumentInfo[]{
+                    list.AddRange(new ArgumentInfo[]{
                     new ArgumentInfo(ArgumentSections.Group, true),
                     new ArgumentInfo(ArgumentSections.Group, true),
                     new ArgumentInfo(ArgumentSections.Single)
-                };
-                    list.AddRange(argData);
+                });
                     break;
                 case 1:
                     info = "(ode,y(x),xmax,steps) " + info;
-                    argData = new ArgumentInfo[]{
+                    list.AddRange(new ArgumentInfo[]{
                     new ArgumentInfo(ArgumentSections.Group, true),
                     new ArgumentInfo(ArgumentSections.Group, true),
                     new ArgumentInfo(ArgumentSections.Single),
                     new ArgumentInfo(ArgumentSections.Single)
-                };
-                    list.AddRange(argData);
+                });
                     break;
                 // Five arguments use an initial-conditions vector plus range and step scalars
                 // instead of an ode group.
                 case 2:
                     info = "(ics,xmin,xmax,steps,D(x,y)) " + info;
-                    args = new ArgumentInfo[]{
+                    list.AddRange(new ArgumentInfo[]{
                 new ArgumentInfo(ArgumentSections.Vector),
                 new ArgumentInfo(ArgumentSections.Single),
                 new ArgumentInfo(ArgumentSections.Single),
                 new ArgumentInfo(ArgumentSections.Single),
                 new ArgumentInfo(ArgumentSections.Group, true) 
-            };
-                    list.AddRange(args);
+            });
                     break;
                 case 3:
                     info = "(ics,xmin,xmax,steps,D(x,y),J(x,y)) " + info;
-                    args = new ArgumentInfo[]{
+                    list.AddRange(new ArgumentInfo[]{
                 new ArgumentInfo(ArgumentSections.Vector),
                 new ArgumentInfo(ArgumentSections.Single),
                 new ArgumentInfo(ArgumentSections.Single),
                 new ArgumentInfo(ArgumentSections.Single),
                 new ArgumentInfo(ArgumentSections.Group, true),
                 new ArgumentInfo(ArgumentSections.Group, true) 
-            };
-                    list.AddRange(args);
+            });
                     break;
                 // Any other count, including fewer than three, is shown as a single (cmd) row
                 // container.
@@ -203,7 +196,7 @@ namespace MatlabRuntimeLibrary
             try
             {
                 // Static public method called by name, so renaming it in the other plugin breaks
-                // this call silently at compile time.
+                // this call only at run time.
                 returnValue = (System.Boolean)ODEBaseType.InvokeMember(
                    "Evaluate",
                    BindingFlags.Static | BindingFlags.Public | BindingFlags.InvokeMethod,
