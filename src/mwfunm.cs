@@ -24,7 +24,8 @@ namespace MatlabRuntimeLibrary
 
         /// <summary>
         /// FUN is kept unevaluated with the worksheet; the host evaluates A, and the MATLAB runtime's
-        /// funm calls FUN back through the host with its name bound to each eigenvalue of A.
+        /// funm calls FUN back through the host with its name bound to each eigenvalue of A, or, where A has
+        /// no full set of eigenvectors, to points on circles round them.
         /// </summary>
         [return: MarshalAs(UnmanagedType.U1)]
         public virtual bool TryEvaluateExpression(Entry value, SMath.Math.Store context, ref Entry result)

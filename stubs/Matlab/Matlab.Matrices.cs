@@ -193,8 +193,11 @@ namespace MatlabRuntime
             return FromMatrix(sum * (2 * Math.Pow(2, k)));
         }
 
-        /// <summary>FUN(A) through the eigen decomposition of A: FUN is called on each eigenvalue.</summary>
-        public static MArray mwfunm(MArray a, Func<Complex, Complex> fun) => ByEigenvalues(Square(a), fun, double.PositiveInfinity);
+        /// <summary>
+        /// FUN(A) through the eigen decomposition of A: FUN is called on each eigenvalue; where A has no
+        /// full set of eigenvectors, through the Cauchy integral.
+        /// </summary>
+        public static MArray mwfunm(MArray a, Func<Complex, Complex> fun) => ByEigenvalues(Square(a), fun, 1e8) ?? ByCauchyIntegral(Square(a), fun);
 
         /// <summary>
         /// V f(D) V^-1, real where X is real and the answer is; null where the eigenvectors' condition
@@ -202,13 +205,70 @@ namespace MatlabRuntime
         /// </summary>
         private static MArray ByEigenvalues(Matrix<Complex> x, Func<Complex, Complex> f, double limit)
         {
-            var evd = x.Evd();
-            if (evd.EigenVectors.ConditionNumber().Real > limit)
+            var (values, vectors) = Eigen(x);
+            if (vectors.ConditionNumber().Real > limit)
                 return null;
-            var d = Matrix<Complex>.Build.DenseDiagonal(x.RowCount, x.RowCount, i => f(evd.EigenValues[i]));
-            MArray fx = FromMatrix(evd.EigenVectors * d * evd.EigenVectors.Inverse());
-            bool real = x.Enumerate().All(z => z.Imaginary == 0) && fx.Data.All(z => Math.Abs(z.Imaginary) <= 1e-12 * (1 + Complex.Abs(z)));
-            return real ? Map(fx, z => z.Real) : fx;
+            var d = Matrix<Complex>.Build.DenseDiagonal(x.RowCount, x.RowCount, i => f(values[i]));
+            return RealWhereReal(x, vectors * d * vectors.Inverse());
+        }
+
+        private static MArray RealWhereReal(Matrix<Complex> x, Matrix<Complex> fx)
+        {
+            bool real = x.Enumerate().All(z => z.Imaginary == 0) && fx.Enumerate().All(z => Math.Abs(z.Imaginary) <= 1e-12 * (1 + Complex.Abs(z)));
+            return real ? Map(FromMatrix(fx), z => z.Real) : FromMatrix(fx);
+        }
+
+        /// <summary>
+        /// The eigenvalues and eigenvectors. A real X goes through the real decomposition, as the complex
+        /// one throws or never returns on some matrices without a full set of eigenvectors, such as
+        /// [0, 1; 0, 0]; there columns j and j + 1 hold the real and imaginary parts of a complex pair's.
+        /// </summary>
+        private static (Vector<Complex> Values, Matrix<Complex> Vectors) Eigen(Matrix<Complex> x)
+        {
+            if (x.Enumerate().Any(z => z.Imaginary != 0))
+            {
+                var evd = x.Evd();
+                return (evd.EigenValues, evd.EigenVectors);
+            }
+            var real = Matrix<double>.Build.Dense(x.RowCount, x.ColumnCount, (r, c) => x[r, c].Real).Evd();
+            Vector<Complex> values = real.EigenValues;
+            Matrix<double> v = real.EigenVectors;
+            return (values, Matrix<Complex>.Build.Dense(v.RowCount, v.ColumnCount, (r, c) => values[c].Imaginary > 0 ? new Complex(v[r, c], v[r, c + 1])
+                : values[c].Imaginary < 0 ? new Complex(v[r, c - 1], -v[r, c]) : v[r, c]));
+        }
+
+        /// <summary>
+        /// f(X) = the integral of f(z) (zI - X)^-1 dz / 2 pi i, by the trapezoidal rule on a circle round
+        /// each group of eigenvalues (a Jordan block's come out spread a little): f is called only at
+        /// points. A circle's radius is at most 1 and half the way to the other groups and to 0, where
+        /// sqrt and log have their branch points, and at least twice its group's spread.
+        /// </summary>
+        private static MArray ByCauchyIntegral(Matrix<Complex> x, Func<Complex, Complex> f)
+        {
+            const int points = 64;
+            double tolerance = 1e-2 * x.L1Norm();
+            var groups = new List<List<Complex>>();
+            foreach (Complex value in Eigen(x).Values)
+            {
+                List<Complex> group = groups.Find(g => Complex.Abs(g[0] - value) <= tolerance);
+                if (group == null)
+                    groups.Add(group = new List<Complex>());
+                group.Add(value);
+            }
+            var centres = groups.Select(g => g.Aggregate(Complex.Zero, (s, z) => s + z) / g.Count).ToList();
+            Matrix<Complex> id = Matrix<Complex>.Build.DenseIdentity(x.RowCount), fx = Matrix<Complex>.Build.Dense(x.RowCount, x.RowCount);
+            for (int i = 0; i < groups.Count; i++)
+            {
+                Complex c = centres[i];
+                double gap = centres.Append(Complex.Zero).Select(p => Complex.Abs(p - c)).Where(d => d > tolerance).DefaultIfEmpty(double.PositiveInfinity).Min();
+                double r = Math.Max(2 * groups[i].Max(z => Complex.Abs(z - c)), Math.Min(1, gap / 2));
+                for (int k = 0; k < points; k++)
+                {
+                    Complex z = c + Complex.FromPolarCoordinates(r, 2 * Math.PI * k / points);
+                    fx += f(z) * (z - c) / points * (z * id - x).Inverse();
+                }
+            }
+            return RealWhereReal(x, fx);
         }
 
         // ---- signals ----
