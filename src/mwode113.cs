@@ -57,10 +57,8 @@ namespace MatlabRuntimeLibrary
                     messages[2] = value.Text + "(ode,y(x),xmax,steps)";
                     messages[3] = value.Text + "(ics,xmin,xmax,steps,D(x,y))";
 
-                    // The opening quote here and the closing one added below make the joined lines
-                    // a single text result.
-                    string msg = "\"" + string.Join(Environment.NewLine, messages);
-                    result = Entry.Create(new TDouble(msg + "\"").ToTerms());
+                    // Quoting the joined lines returns the help listing as one text result.
+                    result = Entry.Create(new TDouble("\"" + string.Join(Environment.NewLine, messages) + "\"").ToTerms());
                     return true;
                 }
                 // Any other text argument is left unevaluated.

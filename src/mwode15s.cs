@@ -56,8 +56,7 @@ namespace MatlabRuntimeLibrary
 
                     // The result is wrapped in quotes so the engine treats the listing as one text
                     // value.
-                    string msg = "\"" + string.Join(Environment.NewLine, messages);
-                    result = Entry.Create(new TDouble(msg + "\"").ToTerms());
+                    result = Entry.Create(new TDouble("\"" + string.Join(Environment.NewLine, messages) + "\"").ToTerms());
                     return true;
                 }
                 // Text other than a help request leaves the call unevaluated.

@@ -55,8 +55,7 @@ namespace MatlabRuntimeLibrary
                     messages[3] = value.Text + "(ics,xmin,xmax,steps,D(x,y))";
 
                     // The quotes around the joined lines make the listing a single text result.
-                    string msg = "\"" + string.Join(Environment.NewLine, messages);
-                    result = Entry.Create(new TDouble(msg + "\"").ToTerms());
+                    result = Entry.Create(new TDouble("\"" + string.Join(Environment.NewLine, messages) + "\"").ToTerms());
                     return true;
                 }
                 // Other text arguments are left unevaluated.

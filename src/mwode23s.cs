@@ -55,8 +55,7 @@ namespace MatlabRuntimeLibrary
                     messages[3] = value.Text + "(ics,xmin,xmax,steps,D(x,y))";
 
                     // The surrounding quotes make the joined lines one text value.
-                    string msg = "\"" + string.Join(Environment.NewLine, messages);
-                    result = Entry.Create(new TDouble(msg + "\"").ToTerms());
+                    result = Entry.Create(new TDouble("\"" + string.Join(Environment.NewLine, messages) + "\"").ToTerms());
                     return true;
                 }
                 // Any other text leaves the call unevaluated.

@@ -55,8 +55,7 @@ namespace MatlabRuntimeLibrary
                     messages[3] = value.Text + "(ics,xmin,xmax,steps,D(x,y))";
 
                     // Quoting the joined lines returns the help listing as one text result.
-                    string msg = "\"" + string.Join(Environment.NewLine, messages);
-                    result = Entry.Create(new TDouble(msg + "\"").ToTerms());
+                    result = Entry.Create(new TDouble("\"" + string.Join(Environment.NewLine, messages) + "\"").ToTerms());
                     return true;
                 }
                 // Non-help text leaves the call unevaluated.
